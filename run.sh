@@ -18,5 +18,5 @@ for i in $(seq 60); do
     (echo >/dev/tcp/127.0.0.1/8731) 2>/dev/null && break
     sleep 1
 done
-[ $# -gt 0 ] || set -- mono tests/ClassLibRalteVia.Tests/bin/Debug/net48/ClassLibRalteVia.Tests.exe
+[ $# -gt 0 ] || set -- timeout 600 xvfb-run -a mono tests/ClassLibRalteVia.Tests/bin/Debug/net48/ClassLibRalteVia.Tests.exe
 "$@"
