@@ -58,14 +58,13 @@ namespace ClassLibRalteVia
         {
             POSMySQL.POSControl.CDBUtil db = new POSMySQL.POSControl.CDBUtil();
 
-            // Rows with Deleted other than 0 are not found here. In that case the INSERT reuses
-            // the same MemberGroupID.
-            string szSQL = "SELECT * FROM MemberGroup WHERE Deleted=0 AND MemberGroupID={0}";
+            // A row flagged as deleted is found too, and the UPDATE restores it.
+            string szSQL = "SELECT * FROM MemberGroup WHERE MemberGroupID={0}";
             string szQuery = string.Format(szSQL, xMemberInfo.iMemberGroupID);
             DataTable dt = db.List(szQuery, conn);
 
             if (dt.Rows.Count > 0)
-                szSQL = "UPDATE MemberGroup SET MemberGroupName='{1}' WHERE MemberGroupID={0}";
+                szSQL = "UPDATE MemberGroup SET MemberGroupName='{1}', Deleted=0 WHERE MemberGroupID={0}";
             else
                 szSQL = "INSERT INTO MemberGroup (MemberGroupID, MemberGroupName) VALUES ({0}, '{1}')";
 
@@ -81,18 +80,18 @@ namespace ClassLibRalteVia
         {
             POSMySQL.POSControl.CDBUtil db = new POSMySQL.POSControl.CDBUtil();
 
-            string szSQL = "SELECT * FROM Members WHERE Deleted=0 AND MemberID={0}";
+            string szSQL = "SELECT * FROM Members WHERE MemberID={0}";
             string szQuery = string.Format(szSQL, xMember.iMemberID);
             DataTable dt = db.List(szQuery, conn);
 
             if (dt.Rows.Count > 0)
-                szSQL = "UPDATE Members SET MemberGroupID={1}, MemberCode='{2}', MemberFirstName='{3}', MemberProvince={4}, MemberTelephone='{5}', MemberMobile='{6}', MemberEmail='{7}', InputDate={8}, InputBy={9}, UpdateDate={10}, UpdateBy={11} WHERE MemberID={0}";
+                szSQL = "UPDATE Members SET MemberGroupID={1}, MemberCode='{2}', MemberFirstName='{3}', MemberProvince={4}, MemberTelephone='{5}', MemberMobile='{6}', MemberEmail='{7}', InputDate={8}, InputBy={9}, UpdateDate={10}, UpdateBy={11}, Deleted=0 WHERE MemberID={0}";
             else
                 szSQL = "INSERT INTO Members (MemberID, MemberGroupID, MemberCode, MemberFirstName, MemberProvince, MemberTelephone, MemberMobile, MemberEmail, InputDate, InputBy, UpdateDate, UpdateBy) VALUES ({0}, {1}, '{2}', '{3}', {4}, '{5}', '{6}', '{7}', {8}, {9}, {10}, {11})";
 
             // Both MemberTelephone and MemberMobile get szMemberPhone. The province is fixed at
             // 37, and InputBy and UpdateBy are 1. On update, InputDate is also reset to the
-            // current time.
+            // current time, and a row flagged as deleted is restored.
             szQuery = string.Format(szSQL, 
                 xMember.iMemberID, 
                 xMember.iMemberGroupID,

@@ -68,6 +68,13 @@ namespace ClassLibRalteVia.Tests
                 Assert.Equal("Gold", QueryValue(conn, "SELECT MemberGroupName FROM MemberGroup WHERE MemberGroupID=@ID", 10));
                 Assert.Equal(1L, QueryValue(conn, "SELECT COUNT(*) FROM Members WHERE MemberID=@ID", 102));
                 Assert.Equal(1L, QueryValue(conn, "SELECT COUNT(*) FROM MemberGroup WHERE MemberGroupID=@ID", 10));
+
+                // Rows flagged as deleted locally are restored and updated, not inserted again.
+                QueryValue(conn, "UPDATE MemberGroup SET Deleted=1, MemberGroupName='Old' WHERE MemberGroupID=@ID", 10);
+                QueryValue(conn, "UPDATE Members SET Deleted=1, MemberFirstName='Old' WHERE MemberID=@ID", 102);
+                GetMember("M0002", ref xPrivileges);
+                Assert.Equal("Gold", QueryValue(conn, "SELECT MemberGroupName FROM MemberGroup WHERE Deleted=0 AND MemberGroupID=@ID", 10));
+                Assert.Equal("Kanya O'Neil", QueryValue(conn, "SELECT MemberFirstName FROM Members WHERE Deleted=0 AND MemberID=@ID", 102));
             }
         }
 
