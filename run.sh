@@ -1,6 +1,6 @@
 #!/bin/bash
 # Builds everything, starts MariaDB with the schema loaded and the web service stand-in on this
-# machine, runs the given command (the test program when none is given), then stops both.
+# machine, runs the given command (the test program under Xvfb when none is given), then stops them.
 set -e
 cd "$(dirname "$0")"
 dotnet build ClassLibRalteVia.slnx
@@ -18,5 +18,15 @@ for i in $(seq 60); do
     (echo >/dev/tcp/127.0.0.1/8731) 2>/dev/null && break
     sleep 1
 done
-[ $# -gt 0 ] || set -- timeout 600 xvfb-run -a mono tests/ClassLibRalteVia.Tests/bin/Debug/net48/ClassLibRalteVia.Tests.exe
+if [ $# -eq 0 ]; then
+    # The dialog's test needs a display: a private Xvfb on the first free one, its errors shown
+    Xvfb -displayfd 3 -nolisten tcp 3>"$DB/display" >"$DB/xlog" 2>&1 &
+    for i in $(seq 30); do
+        [ -s "$DB/display" ] && break
+        sleep 1
+    done
+    [ -s "$DB/display" ] || { cat "$DB/xlog"; exit 1; }
+    export DISPLAY=:$(cat "$DB/display")
+    set -- timeout 600 mono tests/ClassLibRalteVia.Tests/bin/Debug/net48/ClassLibRalteVia.Tests.exe
+fi
 "$@"
