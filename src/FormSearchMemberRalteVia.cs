@@ -49,6 +49,7 @@ namespace ClassLibRalteVia {
 
         private void InitializeComponent() {
             MyXPButton.MyXPButton btnSearchMember;
+            MyXPButton.MyXPButton btnSetMember;
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FormSearchMemberRalteVia));
             this.panel1 = new Panel();
             this.btnCancel = new MyXPButton.MyXPButton();
@@ -76,7 +77,7 @@ namespace ClassLibRalteVia {
             this.txtCompanyName = new Label();
             this.label9 = new Label();
             btnSearchMember = new MyXPButton.MyXPButton();
-            MyXPButton.MyXPButton btnSetMember = new MyXPButton.MyXPButton();
+            btnSetMember = new MyXPButton.MyXPButton();
             this.panel1.SuspendLayout();
             ((ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.groupBox1.SuspendLayout();
